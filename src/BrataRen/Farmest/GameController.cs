@@ -112,7 +112,7 @@ namespace BrataRen.Farmest
 
                     // Start events are sent a frame later, after the rest of this resume path has
                     // run.
-                    StartCoroutine(SendEventsAfterOneFrame());
+                    StartCoroutine(SendEventsAfterOneFrame(SessionUtils.sessionData.endGameType));
                     // Offline seconds since the last world save; this one value drives crops,
                     // buildings, animals and both boost timers.
                     var offlineTime = (float)(DateTime.Now - PlayerUtils.game.world.savedTime).TotalSeconds;
@@ -160,18 +160,18 @@ namespace BrataRen.Farmest
         /// Sends the start event that matches how the previous session ended; other end types send
         /// nothing.
         /// </summary>
-        IEnumerator SendEventsAfterOneFrame()
+        IEnumerator SendEventsAfterOneFrame(string endGameType)
         {
             yield return null;
-            if (SessionUtils.sessionData.endGameType.Equals("endg"))
+            if (endGameType.Equals("endg"))
             {
                 AnalyticsUtils.SendStartEvent("newg");
             } else
-            if (SessionUtils.sessionData.endGameType.Equals("rewarded"))
+            if (endGameType.Equals("rewarded"))
             {
                 AnalyticsUtils.SendStartEvent("from_rewarded");
             } else
-            if (SessionUtils.sessionData.endGameType.Equals("interstitial"))
+            if (endGameType.Equals("interstitial"))
             {
                 AnalyticsUtils.SendStartEvent("from_interstitial");
             }
@@ -180,7 +180,7 @@ namespace BrataRen.Farmest
         /// <summary>
         /// Advances one crop by timeDiff seconds. Level is 1-based while config arrays are 0-based.
         /// </summary>
-        private void AddTimeForCrops(Entity entity, float timeDiff)
+        internal static void AddTimeForCrops(Entity entity, float timeDiff)
         {
             var id = entity.crop.data.id;
             var level = entity.crop.data.level - 1;
