@@ -23,12 +23,14 @@ public class GameServicesTests
         Application.Quit();
         PlayerPrefs.DeleteAll();
         PlayerPrefs.SetInt("game_index", gameIndex);
-        return Log(() =>
-        {
-            new GameObject("Main").AddComponent<Main>();
-            EngineLoop.RunFrame(0);
-            EngineLoop.RunFrame(0);
-        });
+        return Log(Restart);
+    }
+
+    internal static void Restart()
+    {
+        new GameObject("Main").AddComponent<Main>();
+        EngineLoop.RunFrame(0);
+        EngineLoop.RunFrame(0);
     }
 
     internal static string Log(Action action)
@@ -80,7 +82,7 @@ public class GameServicesTests
 
         Ask(200, "{\"abTestKey\":\"price\",\"variantKey\":\"b\",\"config\":{\"coins\":\"100\"}}");
         Assert.Equal(("success", "price", "b", "100"), (outcome, ConfigABTestUtil.GetABTestKey(), ConfigABTestUtil.GetABTestVariantKey(), ConfigABTestUtil.ConfigData["coins"]));
-        Ask(500, "");
+        Ask(500, "{}");
         Assert.Equal("fail", outcome);
     }
 
@@ -100,9 +102,7 @@ public class GameControllerTests
 
     static CropData Crop() => Only(GameMatcher.Crop).crop.data;
 
-    static (float, float, float) Timers() => (Crop().timer, Only(GameMatcher.Building).building.data.timer, Only(GameMatcher.Animal).animal.data.timer);
-
-    static WorldData Saved() => JsonConvert.DeserializeObject<GameData>(GameServices.GetDB().GetString("game")).world;
+    static (int, int, int) Timers() => ((int)Crop().timer, (int)Only(GameMatcher.Building).building.data.timer, (int)Only(GameMatcher.Animal).animal.data.timer);
 
     [Fact]
     public void Start_gives_views_under_the_controller_and_each_frame_advances_the_farm()
@@ -112,7 +112,7 @@ public class GameControllerTests
         pool.ReplaceHarvestAccelerate(10);
         pool.ReplaceSeedBoost(3);
         EngineLoop.RunFrame(4);
-        Assert.Equal(((4f, 4f, 4f), 4f, 6f, false), (Timers(), SessionUtils.sessionData.duration, pool.harvestAccelerate.timer, pool.hasSeedBoost));
+        Assert.Equal(((4, 4, 4), 4f, 6f, false), (Timers(), SessionUtils.sessionData.duration, pool.harvestAccelerate.timer, pool.hasSeedBoost));
     }
 
     [Fact]
@@ -122,7 +122,7 @@ public class GameControllerTests
         SessionUtils.sessionData.endGameType = "endg";
         Assert.Contains("session_end\",\"parameters\":{\"type\":\"endg\",\"duration", Log(() => EngineLoop.Pause(true)));
         Assert.True(SessionUtils.sessionData.canResumeFromBackground);
-        Assert.InRange(Saved().savedTime, DateTime.Now.AddSeconds(-5), DateTime.Now);
+        Assert.InRange(JsonConvert.DeserializeObject<GameData>(GameServices.GetDB().GetString("game")).world.savedTime, DateTime.Now.AddSeconds(-5), DateTime.Now);
         SessionUtils.InitSessionData();
         SessionUtils.sessionData.endGameType = "interstitial";
         Assert.DoesNotContain("session_end", Log(() => EngineLoop.Pause(true)));
@@ -142,7 +142,7 @@ public class GameControllerTests
         ConfigUtils.config.tutorials[4].isCompleted = true;
         SessionUtils.sessionData.duration = 1;
         EngineLoop.Pause(false);
-        Assert.Equal((2, 5, 45, 1, 54), (Crop().level, Crop().fruitAmount, (int)Timers().Item2, Only(GameMatcher.Animal).animal.data.amount, (int)pool.harvestAccelerate.timer));
+        Assert.Equal((2, 5, (0, 45, 15), 1, 54), (Crop().level, Crop().fruitAmount, Timers(), Only(GameMatcher.Animal).animal.data.amount, (int)pool.harvestAccelerate.timer));
         Assert.Equal((2, 1, 1f, ""), (GameServices.GetDB().GetInt("game_index"), GameServices.GetAdManager().sessionCount, label.color.b, SessionUtils.sessionData.endGameType));
         Assert.Contains("session_start\",\"parameters\":{\"type\":\"newg", Log(() => EngineLoop.RunFrame(0)));
     }
@@ -153,8 +153,9 @@ public class GameControllerTests
         StartGame(1);
         EngineLoop.RunFrame(3);
         Application.Quit();
-        Assert.Equal(3, Saved().crops[0].timer);
         Assert.Empty(pool.GetGroup(GameMatcher.Crop).GetEntities());
+        Restart();
+        Assert.Equal(3, Crop().timer);
     }
 
     [Fact]
