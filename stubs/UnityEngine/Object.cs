@@ -72,7 +72,6 @@ public class MonoBehaviour : Behaviour
     internal bool started;
     readonly List<IEnumerator> _coroutines = [];
 
-    // Runs to the first yield now, then a step a frame.
     public void StartCoroutine(IEnumerator routine)
     {
         if (routine.MoveNext())

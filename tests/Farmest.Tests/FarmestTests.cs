@@ -127,6 +127,9 @@ public class GameControllerTests
         SessionUtils.sessionData.endGameType = "interstitial";
         Assert.DoesNotContain("session_end", Log(() => EngineLoop.Pause(true)));
         Assert.False(SessionUtils.sessionData.canResumeFromBackground);
+        SessionUtils.sessionData = null;
+        EngineLoop.Pause(true);
+        EngineLoop.Pause(false);
     }
 
     [Fact]

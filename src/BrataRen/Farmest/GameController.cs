@@ -88,7 +88,7 @@ namespace BrataRen.Farmest
 
                 // Only a session ending by game end or rewarded ad sends the end event and allows
                 // a resume to apply offline time.
-                if (SessionUtils.sessionData.endGameType.Equals("endg") || SessionUtils.sessionData.endGameType.Equals("rewarded"))
+                if (SessionUtils.sessionData != null && (SessionUtils.sessionData.endGameType.Equals("endg") || SessionUtils.sessionData.endGameType.Equals("rewarded")))
                 {
                    AnalyticsUtils.SendEndEvent(SessionUtils.sessionData.endGameType);
                    SessionUtils.sessionData.canResumeFromBackground = true;
@@ -96,7 +96,7 @@ namespace BrataRen.Farmest
             }
             else
             {
-                if (SessionUtils.sessionData.canResumeFromBackground)
+                if (SessionUtils.sessionData != null && SessionUtils.sessionData.canResumeFromBackground)
                 {
 
                     // A finished game starts a new session: the game index grows by one and the ad

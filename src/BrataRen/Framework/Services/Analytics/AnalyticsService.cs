@@ -11,7 +11,6 @@ public class AnalyticsService : IProvider
 {
     readonly Dictionary<string, object> _context = ContextBuilder.GetContext(AnalyticsServiceConstants.CONTEXT_NAME);
 
-    // Payload extras are read now.
     public Dictionary<string, object> SendEvent(string eventName, Dictionary<string, object> parameters)
     {
         var payload = new Dictionary<string, object>
