@@ -33,13 +33,13 @@ public static class GameServices
         IUserService userProvider = new UserProvider();
         userProvider.RegisterProvider(databaseStore);
 
-        var cconfigABtest = new ConfigABTestConfig();
-        cconfigABtest.requestType = RequestType.ABTEST_ONLY;
-        cconfigABtest.configEP = string.Empty;
-        cconfigABtest.appVersion = Application.version;
-        cconfigABtest.abtestEP = "https://ab.abtest-service.example";
-        cconfigABtest.appId = "YOUR_AB_TEST_APP_ID";
-        cconfigABtest.platformId = "android";
+        var configABtest = new ConfigABTestConfig();
+        configABtest.requestType = RequestType.ABTEST_ONLY;
+        configABtest.configEP = string.Empty;
+        configABtest.appVersion = Application.version;
+        configABtest.abtestEP = "https://ab.abtest-service.example";
+        configABtest.appId = "YOUR_AB_TEST_APP_ID";
+        configABtest.platformId = "android";
 
 
         // The ad and store providers are built here, while the dictionary is filled, so they exist
@@ -80,7 +80,7 @@ public static class GameServices
             Debug.Log("Checking ab test");
             // Construction alone starts the request; the instance is not kept, and the outcome
             // arrives through the three callbacks.
-            var abtestProvider = new ConfigABTestProvider(cconfigABtest, userProvider, databaseStore,
+            var abtestProvider = new ConfigABTestProvider(configABtest, userProvider, databaseStore,
                 progress: OnProgress, failAction: OnFail, successAction: OnSuccess);
             initConfigABtest = true;
         }
