@@ -80,7 +80,7 @@ public static class GameServices
             Debug.Log("Checking ab test");
             // Construction alone starts the request; the instance is not kept, and the outcome
             // arrives through the three callbacks.
-            var abtestProvider = new ConfigABTestProvider(configABtest, userProvider, databaseStore,
+            new ConfigABTestProvider(configABtest, userProvider, databaseStore,
                 progress: OnProgress, failAction: OnFail, successAction: OnSuccess);
             initConfigABtest = true;
         }
@@ -146,9 +146,7 @@ public static class GameServices
     private static IAdvertising InitAdProvider()
     {
         // Initialize your preferred Ad Provider
-        IAdvertising adProvider = new MoPubAdapter(MoPubAdConfig.IDs, "BANNER", true, new string[] { "INTERSTITIAL" }, testMode: MoPubAdConfig.TestMode);
-
-        return adProvider;
+        return new MoPubAdapter(MoPubAdConfig.IDs, "BANNER", true, new string[] { "INTERSTITIAL" }, testMode: MoPubAdConfig.TestMode);
     }
 
     public static OfferProvider GetOffers()
@@ -164,8 +162,7 @@ public static class GameServices
     private static IStore InitStoreProvider()
     {
         // Initialize your preferred Store Provider
-        IStore adProvider = new AndroidStoreAdapter(new StoreConfig());
-        return adProvider;
+        return new AndroidStoreAdapter(new StoreConfig());
     }
 
     /// <summary>
