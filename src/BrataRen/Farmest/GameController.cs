@@ -13,21 +13,18 @@ namespace BrataRen.Farmest
     /// </summary>
     public class GameController : MonoBehaviour
     {
-        float duration;
         Systems _systems;
 
         public SaveManager saveManager { get; private set; }
 
         void Awake()
         {
-            var objSaveManager = new GameObject("SaveManager");
-            saveManager = objSaveManager.AddComponent<SaveManager>();
+            saveManager = new GameObject("SaveManager").AddComponent<SaveManager>();
         }
 
         void Start()
         {
-            var pools = Pools.sharedInstance;
-            _systems = createSystems(pools);
+            _systems = createSystems(Pools.sharedInstance);
             _systems.Initialize();
         }
 
@@ -67,8 +64,7 @@ namespace BrataRen.Farmest
 
         void Update()
         {
-            var deltaTime = Time.deltaTime;
-            SessionUtils.IncreaseDuration(deltaTime);
+            SessionUtils.IncreaseDuration(Time.deltaTime);
             // Execute runs before Cleanup every frame, so cleanup sees this frame's results.
             _systems.Execute();
             _systems.Cleanup();
