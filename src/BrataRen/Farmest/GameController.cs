@@ -51,7 +51,7 @@ namespace BrataRen.Farmest
             systems.Add(pools.game.CreateSystem(new BuildingSystem()));
             systems.Add(pools.game.CreateSystem(new AnimalSystem()));
             systems.Add(pools.game.CreateSystem(new HarvestAccelerateSystem()));
-            systems.Add(pools.game.CreateSystem(new SeedBostSystem()));
+            systems.Add(pools.game.CreateSystem(new SeedBoostSystem()));
             systems.Add(pools.game.CreateSystem(new HarvestSystem()));
             systems.Add(pools.game.CreateSystem(new ComposterSystem()));
             systems.Add(pools.game.CreateSystem(new HarvestParticleSystem()));

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace BrataRen.Farmest;
 
 /// <summary>Counts the seed boost down, removes it at 0.</summary>
-public class SeedBostSystem : IExecuteSystem, ISetPool
+public class SeedBoostSystem : IExecuteSystem, ISetPool
 {
     Pool _pool;
 
